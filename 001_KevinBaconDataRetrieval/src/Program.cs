@@ -14,7 +14,7 @@ namespace KevinBaconDataRetrieval
 
             // Opening with append false truncates or creates articles.blf, leaving it empty once
             // closed.
-            StreamWriter articles = new StreamWriter(Environment.CurrentDirectory + "\\articles.blf", false);
+            StreamWriter articles = new StreamWriter(Path.Combine(Environment.CurrentDirectory, "articles.blf"), false);
             articles.AutoFlush = true;
 
             StreamWriter comments;
@@ -26,12 +26,12 @@ namespace KevinBaconDataRetrieval
             Console.WriteLine(".");
             i = 1;
             
-            comments = new StreamWriter(Environment.CurrentDirectory + "\\comments.blf", false);
+            comments = new StreamWriter(Path.Combine(Environment.CurrentDirectory, "comments.blf"), false);
             comments.AutoFlush = true;
 
-            // Member numbers start at 1 and the bound is exclusive, so members 1 to 4999 are
-            // fetched, not 5000.
-            while (i < NumUsers)
+            // Member numbers start at 1 and the bound is inclusive, so members 1 to 5000 are
+            // fetched.
+            while (i <= NumUsers)
             {
                 user = new User(i.ToString());
                 foreach (string CommentID in user.ArticleComments)
@@ -42,7 +42,7 @@ namespace KevinBaconDataRetrieval
                         );
                 }
 
-                // One dot per 100 members, e.g. 49 dots for 4999.
+                // One dot per 100 members, e.g. 50 dots for 5000.
                 if (i % 100 == 0)
                 {
                     comments.Flush();

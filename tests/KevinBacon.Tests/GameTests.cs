@@ -9,10 +9,10 @@ namespace KevinBacon.Tests
 {
     public class GameTests
     {
-        private static void Insert(SqliteConnection connection, string sql, int memberID, string articleName)
+        private static void Insert(SqliteConnection connection, string table, int memberID, string articleName)
         {
             SqliteCommand command = connection.CreateCommand();
-            command.CommandText = sql;
+            command.CommandText = "INSERT INTO " + table + " (memberID, articleName) VALUES ($memberID, $articleName)";
             command.Parameters.AddWithValue("$memberID", memberID);
             command.Parameters.AddWithValue("$articleName", articleName);
             command.ExecuteNonQuery();
@@ -30,14 +30,12 @@ namespace KevinBacon.Tests
                     SqliteCommand schema = connection.CreateCommand();
                     schema.CommandText = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "KevinBacon.sql"));
                     schema.ExecuteNonQuery();
-                    string article = "INSERT INTO Articles (memberID, articleName) VALUES ($memberID, $articleName)";
-                    string comment = "INSERT INTO Comments (memberID, articleName) VALUES ($memberID, $articleName)";
-                    Insert(connection, article, 2, "Beta");
-                    Insert(connection, article, 3, "Gamma");
-                    Insert(connection, comment, 1, "Beta");
-                    Insert(connection, comment, 2, "Gamma");
-                    Insert(connection, comment, 3, "Unwritten");
-                    Insert(connection, comment, 4, "Beta");
+                    Insert(connection, "Articles", 2, "Beta");
+                    Insert(connection, "Articles", 3, "Gamma");
+                    Insert(connection, "Comments", 1, "Beta");
+                    Insert(connection, "Comments", 2, "Gamma");
+                    Insert(connection, "Comments", 3, "Unwritten");
+                    Insert(connection, "Comments", 4, "Beta");
                 }
 
                 string output = MainRunner.Run(typeof(RouteEngine).Assembly, directory,

@@ -84,13 +84,13 @@ namespace KevinBaconGame
             route.Connections = connections;
             route.Locations = locations;
 
-            // infinite loop displays all locations between two identifiers until "exit" is entered
+            // infinite loop displays all locations between two identifiers until "exit" is entered or input ends
             while (true)
             {
                 Console.WriteLine("Type exit to end program, or name of from member ID");
                 string fromID = Console.ReadLine();
                 // Input is compared untrimmed and case-sensitively against the trimmed IDs.
-                if (fromID.Equals("exit"))
+                if (fromID == null || fromID.Equals("exit"))
                 {
                     break;
                 }
@@ -102,7 +102,7 @@ namespace KevinBaconGame
                 }
                 Console.WriteLine("Type exit to end program, or name of to member ID");
                 string toID = Console.ReadLine();
-                if (toID.Equals("exit"))
+                if (toID == null || toID.Equals("exit"))
                 {
                     break;
                 }

@@ -52,6 +52,10 @@ namespace KevinBacon.Tests
                 Assert.Contains("Member ID not found...", output);
                 Assert.Contains("Source and destination are the same", output);
                 Assert.Contains("No route path between 1 and 4", output);
+
+                // Input that ends at either prompt ends the game as exit does.
+                MainRunner.Run(typeof(RouteEngine).Assembly, directory, "");
+                MainRunner.Run(typeof(RouteEngine).Assembly, directory, "1\n");
             }
             finally
             {

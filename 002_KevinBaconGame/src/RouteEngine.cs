@@ -39,7 +39,7 @@ namespace KevinBaconGame
             // create map
             Dictionary<Location, Route> routeMap = new Dictionary<Location, Route>();
             // visited
-            List<Location> unvisitedLocations = new List<Location>();
+            List<Location> visitedLocations = new List<Location>();
 
             // add all locations to map
             foreach (Location location in _locations)
@@ -50,9 +50,9 @@ namespace KevinBaconGame
             // place initial source location on map as cost zero;
             routeMap[_startLocation].Cost = 0;
 
-            // Despite its name, this list holds processed locations, so the loop ends once every
+            // This list holds processed locations, so the loop ends once every
             // location has been processed.
-            while (!(unvisitedLocations.Count == _locations.Count))
+            while (!(visitedLocations.Count == _locations.Count))
             {
 
                 // pick unvisited location curent of minimum cost
@@ -62,7 +62,7 @@ namespace KevinBaconGame
                 foreach (Location location in orderedlocations)
                 {
                     // pick first unvisited location with minimum cost
-                    if (!unvisitedLocations.Contains(location))
+                    if (!visitedLocations.Contains(location))
                     {
                         // if all places unvisited are infinite return
                         if (routeMap[location].Cost == Int32.MaxValue)
@@ -97,7 +97,7 @@ namespace KevinBaconGame
                     }
                 }
                 // visited
-                unvisitedLocations.Add(locationToProcess);
+                visitedLocations.Add(locationToProcess);
             }
 
             return routeMap;

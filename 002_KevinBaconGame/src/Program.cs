@@ -34,14 +34,14 @@ namespace KevinBaconGame
             for (int i = 0; i < dataSet.Tables["Locations"].Rows.Count; i++)
             {
                 // create location
-                Location local = new Location();
+                Location location = new Location();
                 // Trimmed so keys match the trimmed IDs read from the connection query; two IDs
                 // equal after trimming would make Add throw.
-                local.Identifier = dataSet.Tables["Locations"].Rows[i]["memberID"].ToString().Trim();
+                location.Identifier = dataSet.Tables["Locations"].Rows[i]["memberID"].ToString().Trim();
                 // store in hash for later one therefore can pull location object by Id
-                locationsMap.Add(local.Identifier, local);
+                locationsMap.Add(location.Identifier, location);
                 // add to location to locations list
-                locations.Add(local);
+                locations.Add(location);
             }
 
             // The join yields one row per comment, so repeated comments by one member on one
@@ -61,18 +61,18 @@ namespace KevinBaconGame
             {
 
                 // from
-                string botA = dataSet.Tables["Connections"].Rows[i]["fromMemberID"].ToString().Trim();
+                string fromMemberID = dataSet.Tables["Connections"].Rows[i]["fromMemberID"].ToString().Trim();
                 // to
-                string botB = dataSet.Tables["Connections"].Rows[i]["toMemberID"].ToString().Trim();
+                string toMemberID = dataSet.Tables["Connections"].Rows[i]["toMemberID"].ToString().Trim();
                 // by passing in article name provides least cost route
                 string article = dataSet.Tables["Connections"].Rows[i]["articleName"].ToString().Trim();
 
                 // Rows whose author or commenter is not a location are skipped, since the route
                 // engine indexes its map by both ends.
-                if (locationsMap.ContainsKey(botA) && locationsMap.ContainsKey(botB))
+                if (locationsMap.ContainsKey(fromMemberID) && locationsMap.ContainsKey(toMemberID))
                 {
-                    Location locationA = locationsMap[botA];
-                    Location locationB = locationsMap[botB];
+                    Location locationA = locationsMap[fromMemberID];
+                    Location locationB = locationsMap[toMemberID];
                     Connection connection = new Connection(locationA, locationB, article);
                     // store idnetifier as name to provide least route
                     connections.Add(connection);
@@ -80,9 +80,9 @@ namespace KevinBaconGame
             }
 
             // Graph
-            RouteEngine route = new RouteEngine();
-            route.Connections = connections;
-            route.Locations = locations;
+            RouteEngine routeEngine = new RouteEngine();
+            routeEngine.Connections = connections;
+            routeEngine.Locations = locations;
 
             // infinite loop displays all locations between two identifiers until "exit" is entered or input ends
             while (true)
@@ -118,7 +118,7 @@ namespace KevinBaconGame
 
                 // Recomputed from the chosen source on every pass; nothing is cached between
                 // queries.
-                Dictionary<Location, Route> routes = route.CalculateMinCost(fromLocation);
+                Dictionary<Location, Route> routes = routeEngine.CalculateMinCost(fromLocation);
                 
                 Boolean routeFound = false;
 
@@ -137,20 +137,20 @@ namespace KevinBaconGame
                 // is found here.
                 if (routes.ContainsKey(toLocation))
                 {
-                  Route calulatedRoute = routes[toLocation];
-                  List<Connection> calulatedConnections = calulatedRoute.Connections;
+                  Route calculatedRoute = routes[toLocation];
+                  List<Connection> calculatedConnections = calculatedRoute.Connections;
                   // A non-empty path means the destination is reachable in Cost steps. An empty
                   // one means either the source itself (Cost 0) or unreachable (Int32.MaxValue).
-                  if (calulatedConnections.Count > 0)
+                  if (calculatedConnections.Count > 0)
                   {
-                    for (int i = 0; i < calulatedConnections.Count; i++)
+                    for (int i = 0; i < calculatedConnections.Count; i++)
                     {
                       // Steps print from source to destination, because each path is built by
                       // appending.
-                      Console.WriteLine(calulatedConnections[i].A.Identifier + " left a message in the \"" + calulatedConnections[i].Article + "\" article written by " + calulatedConnections[i].B.Identifier);
+                      Console.WriteLine(calculatedConnections[i].A.Identifier + " left a message in the \"" + calculatedConnections[i].Article + "\" article written by " + calculatedConnections[i].B.Identifier);
                     }
                   }
-                  else if (calulatedRoute.Cost == 0)
+                  else if (calculatedRoute.Cost == 0)
                   {
                     Console.WriteLine("Source and destination are the same");
                   }
@@ -196,14 +196,14 @@ namespace KevinBaconGame
 
             SqlCommand command = new SqlCommand(commandString, connection);
             command.CommandTimeout = 999999999;
-            SqlDataAdapter dataAdpater = new SqlDataAdapter(command);
+            SqlDataAdapter dataAdapter = new SqlDataAdapter(command);
 
             if (connection.State != ConnectionState.Open)
             {
                 connection.Open();
             }
 
-            dataAdpater.Fill(data, tableName);
+            dataAdapter.Fill(data, tableName);
 
             return true;
 

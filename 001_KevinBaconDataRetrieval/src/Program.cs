@@ -34,11 +34,11 @@ namespace KevinBaconDataRetrieval
             while (i <= NumUsers)
             {
                 user = new User(i.ToString());
-                foreach (string CommentID in user.ArticleComments)
+                foreach (string articleName in user.ArticleComments)
                 {
                     comments.Write(
                         i + "," +
-                        CommentID + "\r"
+                        articleName + "\r"
                         );
                 }
 

@@ -120,8 +120,6 @@ namespace KevinBaconGame
                 // queries.
                 Dictionary<Location, Route> routes = routeEngine.CalculateMinCost(fromLocation);
                 
-                Boolean routeFound = false;
-
                 foreach(KeyValuePair<Location,Route> pair in routes) {
 
                   // Unreachable members keep Int32.MaxValue, so only reachable ones are listed,
